@@ -29,7 +29,7 @@ public class MobileCran : MonoBehaviour {
     public AudioClip bodyClip;
     public AudioSource audBody;
 
-    GameObject controls;
+    public GameObject controls;
 
     public string bodycontroll;
     public string RopeTrollycontroll;
@@ -42,7 +42,6 @@ public class MobileCran : MonoBehaviour {
 
     void FixedUpdate()
     {
-        // controls is never assigned here, so this reads null whenever the rope is inactive.
         if (!rope.activeInHierarchy)
         {
             if (controls.activeInHierarchy)

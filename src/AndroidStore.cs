@@ -1,0 +1,4 @@
+public enum AndroidStore
+{
+    GooglePlay, Amazon
+}

@@ -1,0 +1,4 @@
+public enum BannerSize
+{
+    Banner, IABBanner, Leaderboard, MediumRectangle, SmartBanner
+}

@@ -1,0 +1,4 @@
+public enum TriggerType
+{
+    Enter, Exit, Stay
+}

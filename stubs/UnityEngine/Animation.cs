@@ -1,0 +1,64 @@
+// Stand-in for the Unity engine (UnityEngine): animation, particles and audio, as state.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class AnimationClip : Object { }
+
+    public class Animation : Behaviour
+    {
+        public AnimationClip clip;
+        readonly Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
+        public bool isPlaying { get; private set; }
+        public string playing { get; private set; }
+        public void AddClip(AnimationClip clip, string newName) { clip.name = newName; clips[newName] = clip; }
+        public AnimationClip GetClip(string name) => clips.TryGetValue(name, out var c) ? c : null;
+        public bool Play() => Begin(clip);
+        public bool Play(string name) => Begin(GetClip(name));
+        bool Begin(AnimationClip c)
+        {
+            isPlaying = c != null;
+            playing = isPlaying ? c.name : null;
+            return isPlaying;
+        }
+        public void Stop() { isPlaying = false; playing = null; }
+    }
+
+    public struct AnimatorStateInfo
+    {
+        public float normalizedTime;
+    }
+
+    public class Animator : Behaviour
+    {
+        public List<string> triggers = new List<string>();
+        public float triggerTime = Time.time;
+        public void SetTrigger(string name) { triggers.Add(name); triggerTime = Time.time; }
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) =>
+            new AnimatorStateInfo { normalizedTime = Time.time - triggerTime };
+        public bool IsInTransition(int layer) => false;
+    }
+
+    public class ParticleSystem : Component
+    {
+        public int maxParticles = 1000;
+        public bool isPlaying { get; private set; }
+        public void Play() => isPlaying = true;
+        public void Stop() => isPlaying = false;
+    }
+
+    public class AudioClip : Object { }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public bool isPlaying { get; private set; }
+        public void Play() => isPlaying = true;
+        public void Stop() => isPlaying = false;
+    }
+
+    public static class AudioListener
+    {
+        public static bool pause;
+    }
+}

@@ -11,6 +11,7 @@ static class Play
 {
     static readonly string Walkthroughs = Path.Combine(FindRoot(AppContext.BaseDirectory), "player", "walkthroughs");
     public static StringWriter Log;
+    static int mark;
 
     static string FindRoot(string dir)
     {
@@ -21,6 +22,7 @@ static class Play
     public static void Start(int level, int unlock = 1)
     {
         Log = new StringWriter();
+        mark = 0;
         Console.SetOut(Log);
         Program.Start(level);
         Preferences.Instance.LevelUnlock = unlock;
@@ -34,6 +36,14 @@ static class Play
     public static void Walkthrough(int level)
     {
         Run(File.ReadAllText(Path.Combine(Walkthroughs, "level" + level + ".txt")));
+    }
+
+    // What the game logged since the last call.
+    public static string Logged()
+    {
+        string all = Log.ToString(), since = all.Substring(mark);
+        mark = all.Length;
+        return since;
     }
 
     public static GameObject Obj(string name) { return Program.Find(name, false); }

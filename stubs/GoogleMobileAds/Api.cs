@@ -29,7 +29,6 @@ namespace GoogleMobileAds.Api
 
         public bool IsLoaded() => loaded;
         public virtual void Show() { Log("shown"); loaded = false; }
-        public void Destroy() { loaded = false; }
         protected void Log(string what) { Debug.Log("Ad " + what + ": " + kind + " " + id); }
     }
 

@@ -42,20 +42,11 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public int maxParticles = 1000;
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
     }
 
     public class AudioClip : Object { }
 
-    public class AudioSource : Behaviour
-    {
-        public AudioClip clip;
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
-    }
+    public class AudioSource : Behaviour { }
 
     public static class AudioListener
     {

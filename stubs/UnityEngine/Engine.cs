@@ -17,7 +17,7 @@ namespace UnityEngine
         internal static List<GameObject> objects = new List<GameObject>();
         internal static List<Coroutine> coroutines = new List<Coroutine>();
         internal static List<(MonoBehaviour owner, string method, double at)> invokes = new List<(MonoBehaviour, string, double)>();
-        internal static double now, fixedNow, unscaledNow;
+        internal static double now, fixedNow;
         internal static string pendingScene;
         static bool loading;
         static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -29,7 +29,7 @@ namespace UnityEngine
             foreach (var go in objects.ToArray()) Object.Destroy(go);
             objects.Clear(); coroutines.Clear(); invokes.Clear();
             Physics.Reset();
-            now = fixedNow = unscaledNow = 0;
+            now = fixedNow = 0;
             Time.frameCount = 0; Time.timeScale = 1;
             Input.mousePosition = Vector3.zero; Input.held = false;
             PlayerPrefs.DeleteAll();
@@ -88,7 +88,6 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.frameCount++;
-            unscaledNow += FrameTime;
             Time.unscaledDeltaTime = FrameTime;
             now += FrameTime * Time.timeScale;
             while (fixedNow + Time.fixedDeltaTime <= now + 1e-9)
@@ -180,7 +179,6 @@ namespace UnityEngine
         public static float unscaledDeltaTime { get; internal set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float time { get { return (float)Engine.now; } }
-        public static float unscaledTime { get { return (float)Engine.unscaledNow; } }
         public static float timeScale { get; set; } = 1;
         public static int frameCount { get; internal set; }
     }
@@ -221,7 +219,7 @@ namespace UnityEngine
     {
         public static Vector3 mousePosition { get; set; }
         internal static bool held;
-        static int downFrame = -1, upFrame = -1;
+        static int downFrame = -1;
         public static int touchCount { get { return 0; } }
         public static Touch GetTouch(int index) { throw new ArgumentOutOfRangeException(nameof(index)); }
 
@@ -229,11 +227,10 @@ namespace UnityEngine
         {
             if (down == held) return;
             held = down;
-            if (down) downFrame = Time.frameCount + 1; else upFrame = Time.frameCount + 1;
+            if (down) downFrame = Time.frameCount + 1;
         }
         public static bool GetMouseButton(int button) { return button == 0 && held; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && held && downFrame == Time.frameCount; }
-        public static bool GetMouseButtonUp(int button) { return button == 0 && upFrame == Time.frameCount; }
     }
 
     public static class Debug

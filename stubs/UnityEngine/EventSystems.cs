@@ -12,6 +12,6 @@ namespace UnityEngine.EventSystems
     public class PointerEventData
     {
         public Vector2 position;
-        public GameObject selectedObject, pointerDrag, pointerEnter;
+        public GameObject selectedObject, pointerDrag;
     }
 }

@@ -29,21 +29,14 @@ namespace UnityEngine
         public override int GetHashCode() { return id; }
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
-        public static T Instantiate<T>(T original) where T : Object { return Instantiate(original, null); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            T copy = Instantiate(original, null);
-            GameObject go = copy as GameObject ?? (copy as Component).gameObject;
-            go.transform.position = position;
-            go.transform.rotation = rotation;
-            return copy;
-        }
-        static T Instantiate<T>(T original, Transform parent) where T : Object
         {
             GameObject src = original as GameObject ?? (original as Component).gameObject;
             var map = new Dictionary<Object, Object>();
-            GameObject go = Clone(src, parent, map);
+            GameObject go = Clone(src, null, map);
             go.name = src.name + "(Clone)";
+            go.transform.position = position;
+            go.transform.rotation = rotation;
             foreach (var c in map.Values.OfType<Component>()) Remap(c, map);
             Engine.AwakeTree(go);
             return (T)map[original];
@@ -97,7 +90,6 @@ namespace UnityEngine
             else if (o is Component c) c.gameObject.components.Remove(c);
             if (o) o.destroyed = true;
         }
-        public static void Destroy(Object o, float t) { Destroy(o); }
 
         public static void DontDestroyOnLoad(Object o)
         {
@@ -175,11 +167,6 @@ namespace UnityEngine
         {
             foreach (var b in components.OfType<MonoBehaviour>().ToArray()) Engine.Call(b, method, value);
         }
-
-        public static GameObject Find(string name)
-        {
-            return Engine.objects.FirstOrDefault(g => g.activeInHierarchy && g.name == name);
-        }
     }
 
     public class Component : Object
@@ -188,7 +175,6 @@ namespace UnityEngine
         public Transform transform { get { return gameObject.transform; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
-        public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
         public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
@@ -221,7 +207,6 @@ namespace UnityEngine
             c.Step();
             return c;
         }
-        public void StopAllCoroutines() { Engine.coroutines.RemoveAll(c => c.owner == this); }
         public void Invoke(string method, float time) { Engine.invokes.Add((this, method, Engine.now + time)); }
         public static void print(object message) { Debug.Log(message); }
     }

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine (UnityEngine.UI): UI graphics and buttons, as state.
-using UnityEngine.Events;
 
 namespace UnityEngine.UI
 {
@@ -24,8 +23,5 @@ namespace UnityEngine.UI
         public bool interactable = true;
     }
 
-    public class Button : Selectable
-    {
-        public UnityEvent onClick = new UnityEvent();
-    }
+    public class Button : Selectable { }
 }

@@ -124,7 +124,7 @@ namespace UnityEngine
         static IEnumerable<MonoBehaviour> Live()
         {
             return objects.ToArray().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>().ToArray())
-                .Where(b => b.enabled && !b.destroyed && b.gameObject.activeInHierarchy);
+                .Where(b => b.enabled);
         }
 
         static void Pass(string message)

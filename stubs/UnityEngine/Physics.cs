@@ -90,8 +90,7 @@ namespace UnityEngine
                         now.Add((a, b));
                 }
             foreach (var pair in now) Send(pair, contacts.Contains(pair) ? "Stay" : "Enter");
-            foreach (var pair in contacts.Where(p => !now.Contains(p)).ToArray())
-                if (Live(pair.Item1) && Live(pair.Item2)) Send(pair, "Exit");
+            foreach (var pair in contacts.Where(p => !now.Contains(p)).ToArray()) Send(pair, "Exit");
             contacts = now;
         }
 

@@ -235,7 +235,7 @@ namespace GymPlayer
             MissionAI ai = Ai(root, Mission.Mission6);
             ai.Trailer = Vehicle("Truck", root, 0, true);
             Trigger("Site", root, new Vector3(0, 1, 50), 6, null, ai.Trailer, Stage);
-            ai.Level6Cams = Cams(root, "Level6Cam", 6);
+            ai.Level6Cams = Cams(root, "Level6Cam", 5);
             ai.DragAndDropAblePanel = UI("AssemblyPanel", root, false);
             DraggableB drag = ai.DragAndDropAblePanel.AddComponent<DraggableB>();
             drag.yellowMaterial = new Material { color = Color.yellow };

@@ -378,9 +378,10 @@ public class MissionAI : MonoBehaviour
                     }
                     else
                     {
-                        // Stage 1 keeps the camera set at stage 0; from stage 2 on, the delayed
-                        // calls read StageCount after line 366 has raised it, so StageCount - 2 is
-                        // the camera just shown and StageCount - 1 the next one, at most index 4.
+                        // Stage 1 keeps the camera set at stage 0; from stage 2 on, the first call
+                        // (wait 0) reads StageCount before the raise below, so StageCount - 2 is the
+                        // camera just shown; the inner call reads it 1 s later, after the raise, so
+                        // StageCount - 2 is then the next one, at most index 4.
                         if (StageCount != 1)
                         {
                             DelayedCall(delegate
@@ -391,7 +392,7 @@ public class MissionAI : MonoBehaviour
                                 DelayedCall(delegate
                                 {
                                     GameManager.Instance.FadeIn(1);
-                                    Level6Cams[StageCount - 1].SetActive(true);
+                                    Level6Cams[StageCount - 2].SetActive(true);
                                 }, 1);
                             }, 0);
                         }

@@ -42,7 +42,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void LockedPartsAndWrongSlotsAreNotPlaced()
+    public void LockedPartsAndWrongSlotsAreNotPlacedAndEachPlacementShowsTheNextCamera()
     {
         Play.Start(6);
         Play.Run("axis Vertical 1;wait 5;axis Vertical 0;wait 3;drag Part2 Slot2;wait 1;drag Part1 Slot2;wait 1");
@@ -52,6 +52,8 @@ public class LevelTests
         Play.Run("drag Part1 Slot1");
         Assert.Equal(2, MissionAI.instance.StageCount);
         Assert.False(Play.Active("Part1"));
+        Play.Run("wait 1;drag Part2 Slot2;wait 1;drag Part3 Slot3;wait 1.1");
+        for (int i = 0; i < 5; i++) Assert.Equal(i == 2, Play.Active("Level6Cam" + i));
     }
 
     [Fact]

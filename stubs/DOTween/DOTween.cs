@@ -94,8 +94,7 @@ namespace DG.Tweening
 
     public class DOTweenAnimation : MonoBehaviour
     {
-        public bool isPlaying;
-        public void DOPlay() { isPlaying = true; }
-        public void DOPause() { isPlaying = false; }
+        public void DOPlay() { }
+        public void DOPause() { }
     }
 }

@@ -1,9 +1,8 @@
-// Stand-in for the UHUD package: a HUD marker, shown or hidden, as state.
+// Stand-in for the UHUD package: a HUD marker; nothing renders here, so showing and hiding it change nothing.
 using UnityEngine;
 
 public class bl_Hud : MonoBehaviour
 {
-    public bool shown = true;
-    public void Show() { shown = true; }
-    public void Hide() { shown = false; }
+    public void Show() { }
+    public void Hide() { }
 }

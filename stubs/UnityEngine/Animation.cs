@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): animation, particles and audio, as state.
+// Stand-in for the Unity engine (UnityEngine): animators as state; animation, particles and audio as plain types.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -9,19 +9,11 @@ namespace UnityEngine
     {
         public AnimationClip clip;
         readonly Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
-        public bool isPlaying { get; private set; }
-        public string playing { get; private set; }
         public void AddClip(AnimationClip clip, string newName) { clip.name = newName; clips[newName] = clip; }
         public AnimationClip GetClip(string name) => clips.TryGetValue(name, out var c) ? c : null;
-        public bool Play() => Begin(clip);
-        public bool Play(string name) => Begin(GetClip(name));
-        bool Begin(AnimationClip c)
-        {
-            isPlaying = c != null;
-            playing = isPlaying ? c.name : null;
-            return isPlaying;
-        }
-        public void Stop() { isPlaying = false; playing = null; }
+        public bool Play() => clip != null;
+        public bool Play(string name) => GetClip(name) != null;
+        public void Stop() { }
     }
 
     public struct AnimatorStateInfo

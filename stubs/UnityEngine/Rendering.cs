@@ -13,7 +13,6 @@ namespace UnityEngine
     {
         readonly int w, h;
         Color[] pixels;
-        public int applied;
         public Texture2D(int width, int height)
         {
             w = width; h = height;
@@ -33,7 +32,7 @@ namespace UnityEngine
                 for (int col = 0; col < blockWidth; col++)
                     SetPixel(x + col, y + row, colors[row * blockWidth + col]);
         }
-        public void Apply() => applied++;
+        public void Apply() { }
     }
 
     public class Material : Object

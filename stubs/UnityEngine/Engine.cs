@@ -130,7 +130,7 @@ namespace UnityEngine
         static void Pass(string message)
         {
             while (Live().ToArray().Count(StartOnce) > 0) { }
-            foreach (var b in Live().ToArray()) { StartOnce(b); Call(b, message); }
+            foreach (var b in Live().ToArray()) Call(b, message);
         }
 
         static bool StartOnce(MonoBehaviour b)

@@ -73,7 +73,7 @@ namespace UnityEngine
 
         internal static void Step()
         {
-            Collider[] all = Object.FindObjectsOfType<Collider>().Where(c => c.enabled).ToArray();
+            Collider[] all = Object.FindObjectsOfType<Collider>().Where(Live).ToArray();
             var now = new HashSet<(Collider, Collider)>();
             var boxes = all.Select(c => { c.WorldBox(out Vector3 mn, out Vector3 mx); return (mn, mx); }).ToArray();
             for (int i = 0; i < all.Length; i++)
@@ -117,7 +117,7 @@ namespace UnityEngine
             hitInfo = default(RaycastHit);
             Vector3 dir = direction.normalized;
             float best = float.MaxValue;
-            foreach (Collider c in Object.FindObjectsOfType<Collider>().Where(c => c.enabled))
+            foreach (Collider c in Object.FindObjectsOfType<Collider>().Where(Live))
             {
                 Transform t = c.transform;
                 Vector3 o = t.InverseTransformPoint(origin), d = t.InverseTransformPoint(origin + dir) - o;

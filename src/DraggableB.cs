@@ -59,7 +59,7 @@ public class DraggableB : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 
     void FindObjs()
     {
-        for (int i = 0; i < draggableSprite.Length; i++)
+        for (int i = 0; i < totalParts; i++)
         {
             spritePos[i] = draggableSprite[i].GetComponent<RectTransform>().localPosition;
             fbx_3DModel[i].GetComponent<MeshRenderer>().enabled = false;
@@ -128,7 +128,8 @@ public class DraggableB : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
                 }
             }
 
-            HighlightTheDesiredObject(spriteNum);
+            if (spriteNum < totalParts)
+                HighlightTheDesiredObject(spriteNum);
         }
         catch (NullReferenceException e)
         {

@@ -10,6 +10,7 @@ public class HookDetach : MonoBehaviour
     public UnityEvent DetachEvent;
     public bool DeactivateSelf;
     public bool OnceOnly;
+    bool detached;
 
     void Start()
     {
@@ -22,13 +23,12 @@ public class HookDetach : MonoBehaviour
         {
             if (other.CompareTag(DetachTag))
             {
-				// OnceOnly works as a latch: the first detach sets it, and later entries are
-				// ignored.
-				if(OnceOnly){
+				// With OnceOnly ticked, entries after the first detach are ignored.
+				if(OnceOnly && detached){
 					return;
 				}
 				else{
-					OnceOnly = true;
+					detached = true;
 					Debug.Log("Detach called");
 					// Resetting the statics lets HookPick grab again and stops it pinning this
 					// load to the hook.

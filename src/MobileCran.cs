@@ -111,9 +111,8 @@ public class MobileCran : MonoBehaviour {
                 break;
 
             case -1:
-                 // Shortens at RopeExtensionSpeed minus RopeShortenSpeed; with 2 and 0.5, it
-                 // shortens at 1.5 a second.
-                 m_fRopeExtension -= Time.deltaTime * (RopeExtensionSpeed - RopeShortenSpeed);
+                 // Shortens at RopeShortenSpeed a second.
+                 m_fRopeExtension -= Time.deltaTime * RopeShortenSpeed;
                 break;
         }
 

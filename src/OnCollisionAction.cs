@@ -8,6 +8,7 @@ public class OnCollisionAction : MonoBehaviour
 {
     bool onceEnter = true;
     bool onceExit = true;
+    bool onceStay = true;
     public bool useTag;
     public string[] otherTags;
 
@@ -48,11 +49,10 @@ public class OnCollisionAction : MonoBehaviour
         {
             foreach (string s in otherTags)
             {
-                // This checks onceEnter, which the enter event already cleared, so a tagged stay
-                // event only fires if enter did not.
-                if (other.gameObject.CompareTag(s) && onceEnter)
+                // A tagged stay event fires once, on its own flag.
+                if (other.gameObject.CompareTag(s) && onceStay)
                 {
-                    onceEnter = false;
+                    onceStay = false;
                     On_Collision_Stay.Invoke();
                     break;
                 }

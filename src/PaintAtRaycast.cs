@@ -76,6 +76,10 @@ public class PaintAtRaycast : MonoBehaviour
 
                 // textureCoord is meaningful only for a MeshCollider hit, and the texture must be
                 // readable for SetPixels.
+                if (tex == null || meshCollider == null)
+                {
+                    return;
+                }
                 Vector2 pixelCoords = hitInfo.textureCoord;
 
 

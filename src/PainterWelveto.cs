@@ -50,7 +50,7 @@ public class PainterWelveto : MonoBehaviour
                     {
                         for (int x = xhit; x < xhit + 20; x++)
                         {
-                            tex.SetPixel(x, y, new Color(150, 150, 150, 0));
+                            tex.SetPixel(x, y, new Color(150 / 255f, 150 / 255f, 150 / 255f));
                         }
                     }
                     // One Apply after the loop uploads all 400 SetPixel writes at once.

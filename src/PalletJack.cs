@@ -27,22 +27,20 @@ public class PalletJack : MonoBehaviour
 			print("Lifter y: " + lifter.transform.position.y);
 			// Button presses use fixed local limits of -0.2 and 2.2. The axis uses minHand and
 			// maxHand.
-			if (lifter.transform.localPosition.y >= 2.2f )
-			{
-				return;
-			}
 			// Time.deltaTime inside FixedUpdate is the fixed step, so speed is moveSpeed units per
 			// second along the lifter's own up.
-			lifter.transform.Translate(Vector3.up * Time.deltaTime * moveSpeed);
+			if (lifter.transform.localPosition.y < 2.2f )
+			{
+				lifter.transform.Translate(Vector3.up * Time.deltaTime * moveSpeed);
+			}
 		}
 		if (moveDown)
 		{
 			print("Lifter y: " + lifter.transform.position.y);
-			if (lifter.transform.localPosition.y <= -0.2f )
+			if (lifter.transform.localPosition.y > -0.2f )
 			{
-				return;
+				lifter.transform.Translate(Vector3.down * Time.deltaTime * moveSpeed);
 			}
-			lifter.transform.Translate(Vector3.down * Time.deltaTime * moveSpeed);
 		}
 
 		switch (StateHand)

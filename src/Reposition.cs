@@ -15,8 +15,8 @@ public static class Reposition
     }
     public static void RepositionAndRotateLocal(this Transform currentTransform,Transform Target)
     {
-        currentTransform.localPosition = Target.position;
-        currentTransform.localRotation = Target.rotation;
+        currentTransform.localPosition = Target.localPosition;
+        currentTransform.localRotation = Target.localRotation;
     }
     public static void RepositionWorld(this Transform currentTransform,Vector3 position)
     {

@@ -113,8 +113,6 @@ public class ZalrefenSdk : MonoBehaviour {
     }
     void Awake()
     {
-        // Must be set before initialize(), which appends it to the rate-us URLs.
-        bundleIdentifier = Application.identifier;
         if (_instance == null)
         {
             _instance = this;
@@ -182,6 +180,8 @@ public class ZalrefenSdk : MonoBehaviour {
     {
         if (!initialized)
         {
+            // Set here, not in Awake, since Instance may initialize before Awake runs.
+            bundleIdentifier = Application.identifier;
 
             if (androidStore == AndroidStore.Amazon)
             {
@@ -436,8 +436,8 @@ public class ZalrefenSdk : MonoBehaviour {
     }
     public void ShowBanner()
     {
-        // Acts only once a banner view exists, which means the banner was requested at startup.
-        if (adMob != null && adMob.bannerView != null)
+        // Requests the banner first if it was not enabled at startup.
+        if (adMob != null)
         {
             initializeAdmobBanner();
             adMob.ShowAdmobBanner();

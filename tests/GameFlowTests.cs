@@ -75,7 +75,10 @@ public class GameFlowTests
         Play.Start(1);
         Play.Run("wait 24;move Player TrailerDoor;wait 2");
         Play.Logged();
+        int stays = 0;
+        Play.Get<OnCollisionAction>("Barrier").On_Collision_Stay.AddListener(() => stays++);
         Play.Run("axis Vertical -1;wait 2");
+        Assert.Equal(1, stays);
         Assert.True(Play.Active("pnGameOver"));
         Assert.False(Play.Active("pnGamePlay"));
         Assert.Contains(Sequence2, Play.Logged());
@@ -95,6 +98,25 @@ public class GameFlowTests
         Play.Run("wait 0.1;tap GameManager btn_moreFun");
         Assert.Contains("OpenURL https://play.google.com/store/apps/developer?id=builder.games", Play.Logged());
         Assert.Equal("https://play.google.com/store/apps/details?id=" + Application.identifier, ZalrefenSdk.Instance.RateUsURL());
+    }
+
+    [Fact]
+    public void AnSdkReadBeforeItsAwakeNamesTheApplicationAndShowsABannerNotEnabledAtStart()
+    {
+        Engine.Reset();
+        ZalrefenSdk sdk = null;
+        Engine.LoadScene(() =>
+        {
+            sdk = new GameObject("ZalrefenSdk").AddComponent<ZalrefenSdk>();
+            sdk.ZalrefenCrossPromo = new GameObject("ZalrefenCrossPromo");
+            sdk.adSequences = new AdSequence[0];
+            sdk.gpAdmobBannerID = "banner-unit";
+            ZalrefenSdk.Instance.LogScreen("Loading");
+        });
+        Assert.Equal("https://play.google.com/store/apps/details?id=" + Application.identifier, sdk.RateUsURL());
+        Assert.Null(sdk.adMob.bannerView);
+        sdk.ShowBanner();
+        Assert.True(sdk.adMob.bannerView.visible);
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -45,7 +46,15 @@ public class LevelTests
     public void LockedPartsAndWrongSlotsAreNotPlacedAndEachPlacementShowsTheNextCamera()
     {
         Play.Start(6);
-        Play.Run("axis Vertical 1;wait 5;axis Vertical 0;wait 3;drag Part2 Slot2;wait 1;drag Part1 Slot2;wait 1");
+        Play.Run("wait 0.1");
+        // A spare sprite beyond the six models, which DraggableB allows.
+        DraggableB drag = Play.Get<DraggableB>("AssemblyPanel");
+        GameObject spare = new GameObject("Part7", typeof(RectTransform), typeof(Button));
+        spare.transform.SetParent(drag.transform);
+        drag.draggableSprite = drag.draggableSprite.Append(spare).ToArray();
+        Play.Run("axis Vertical 1;wait 5;axis Vertical 0;wait 3");
+        Assert.True(Play.Get<MeshRenderer>("Model1").enabled);
+        Play.Run("drag Part2 Slot2;wait 1;drag Part1 Slot2;wait 1");
         Assert.Equal(1, MissionAI.instance.StageCount);
         Assert.True(Play.Active("Part1"));
         Assert.Equal(new Vector3(-300, 250, 0), Play.Obj("Part1").transform.localPosition);
@@ -54,6 +63,26 @@ public class LevelTests
         Assert.False(Play.Active("Part1"));
         Play.Run("wait 1;drag Part2 Slot2;wait 1;drag Part3 Slot3;wait 1.1");
         for (int i = 0; i < 5; i++) Assert.Equal(i == 2, Play.Active("Level6Cam" + i));
+    }
+
+    [Fact]
+    public void HookDetachRepeatsUnlessOnceOnlyIsTicked()
+    {
+        Play.Start(2);
+        Play.Run("wait 0.1");
+        Collider rod = Play.Get<Collider>("Rod1");
+        rod.tag = "Detach";
+        int detached = 0;
+        foreach (bool once in new[] { false, true })
+        {
+            HookDetach detach = Play.Get<HookDetach>(once ? "RodDestination2" : "RodDestination1");
+            detach.OnceOnly = once;
+            detach.DeactivateSelf = false;
+            detach.DetachEvent.AddListener(() => detached++);
+            detach.OnTriggerEnter(rod);
+            detach.OnTriggerEnter(rod);
+        }
+        Assert.Equal(3, detached);
     }
 
     [Fact]

@@ -34,7 +34,7 @@ public class MachineTests
         UltimateRope rope = Play.Get<UltimateRope>("CranRope");
         Assert.Equal(10, rope.m_fCurrentExtension);
         Play.Run("axis RopeCraneRope -1;wait 2");
-        Assert.InRange(rope.m_fCurrentExtension, 6.9f, 7.1f);
+        Assert.InRange(rope.m_fCurrentExtension, 8.9f, 9.1f);
         Assert.Equal(Play.Obj("RopePoint").transform.position, Play.Obj("CranRope").transform.position);
     }
 
@@ -77,13 +77,17 @@ public class MachineTests
     public void ClickPaintersPaintOnlyObjectsOfTheirTag()
     {
         Play.Start(5);
-        Color welveto = new Color(150, 150, 150, 0);
+        Color welveto = new Color(150 / 255f, 150 / 255f, 150 / 255f);
         Play.Run("wait 1;click 191 143");
         Assert.Equal(welveto, Texture("Building").GetPixel(45, 45));
         Assert.NotEqual(Color.blue, Texture("Building").GetPixel(38, 38));
         Play.Run("click 609 143");
         Assert.Equal(Color.blue, Texture("PaintTarget").GetPixel(38, 38));
         Assert.Equal(Color.white, Texture("PaintTarget").GetPixel(45, 45));
+        Play.Get<MeshCollider>("PaintTarget").enabled = false;
+        Play.Obj("PaintTarget").AddComponent<BoxCollider>();
+        Play.Run("click 609 143");
+        Assert.Equal(Color.white, Texture("PaintTarget").GetPixel(0, 0));
     }
 
     [Fact]
@@ -107,12 +111,14 @@ public class MachineTests
         child.SetParent(parent);
         target.position = new Vector3(1, 2, 3);
         target.rotation = Quaternion.Euler(0, 45, 0);
+        target.SetParent(parent);
         child.RepositionAndRotateWorld(target);
         Assert.True(Vector3.Distance(new Vector3(1, 2, 3), child.position) < 1e-4f);
         Assert.InRange(child.eulerAngles.y, 44.99f, 45.01f);
+        child.position = child.eulerAngles = Vector3.zero;
         child.RepositionAndRotateLocal(target);
-        Assert.Equal(new Vector3(1, 2, 3), child.localPosition);
-        Assert.InRange(child.eulerAngles.y, 134.99f, 135.01f);
+        Assert.True(Vector3.Distance(new Vector3(1, 2, 3), child.position) < 1e-4f);
+        Assert.InRange(child.eulerAngles.y, 44.99f, 45.01f);
         child.RepositionWorld(new Vector3(0, 5, 0));
         Assert.True(Vector3.Distance(new Vector3(0, 5, 0), child.position) < 1e-4f);
         child.RepositionLocal(new Vector3(0, 5, 0));

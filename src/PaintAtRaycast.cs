@@ -25,8 +25,7 @@ public class PaintAtRaycast : MonoBehaviour
         Vector3 mousePosF = Camera.main.ScreenToWorldPoint(mousePosFar);
         Vector3 mousePosN = Camera.main.ScreenToWorldPoint(mousPosNear);
 
-        Ray MyRay = new Ray(mousePosF, mousePosN - mousePosF);
-        return MyRay;
+        return new Ray(mousePosF, mousePosN - mousePosF);
     }
 
     void PaintBox(Texture2D tex, Vector2 baseCoords)
@@ -46,7 +45,7 @@ public class PaintAtRaycast : MonoBehaviour
         // would reach the last row or column.
         if ((baseCoords.x + 10) < tex.width && baseCoords.y + 10 < tex.height)//Checking Out of Index
         {
-            tex.SetPixels((int)baseCoords.x, (int)baseCoords.y, (int)10, (int)10, colors);//Setting Painting
+            tex.SetPixels((int)baseCoords.x, (int)baseCoords.y, 10, 10, colors);//Setting Painting
             tex.Apply();
             Debug.Log("Painting");
         }

@@ -44,8 +44,6 @@ public class PainterWelveto : MonoBehaviour
                     int xhit = (int)pixelCoords.x;
                     int yhit = (int)pixelCoords.y;
                     Debug.Log("xhit " + xhit + " yhit " + yhit);
-                    int tx0 = yhit;//StartPosition
-                    int ty0 = xhit;
                     for (int y = yhit; y < yhit + 20; y++)//Ending Point
                     {
                         for (int x = xhit; x < xhit + 20; x++)

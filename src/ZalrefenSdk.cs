@@ -209,7 +209,7 @@ public class ZalrefenSdk : MonoBehaviour {
 
             // ZalrefenCrossPromo must be assigned. The copy is parented here so it persists across
             // scenes with the singleton, and SABLOINTERSTITIAL needs it.
-            GameObject promoOB = (GameObject) Instantiate(ZalrefenCrossPromo, Vector3.zero, Quaternion.identity);
+            GameObject promoOB = Instantiate(ZalrefenCrossPromo, Vector3.zero, Quaternion.identity);
             promoOB.transform.SetParent(transform,true);
             crossPromo = promoOB.GetComponentInChildren<CrossPromo>();
 
@@ -359,9 +359,8 @@ public class ZalrefenSdk : MonoBehaviour {
     /// </summary>
     private bool showZalrefenInterstitial()
     {
-        bool adShown = true;
         crossPromo.showZalrefenAds();
-        return adShown;
+        return true;
     }
     private void initializeAdmobInterstitial()
     {
@@ -397,16 +396,14 @@ public class ZalrefenSdk : MonoBehaviour {
     /// </summary>
     private bool ShowAdmobInterstitial()
     {
-        bool adShown = true;
-        adShown = adMob.ShowInterstitial();
+        bool adShown = adMob.ShowInterstitial();
         adMob.RequestInterstitial(admobInterstitialID);
         return adShown;
     }
 
     private bool ShowAdmobHouseInterstitial()
     {
-        bool adShown = true;
-        adShown = adMob.ShowHouseInterstitial();
+        bool adShown = adMob.ShowHouseInterstitial();
         adMob.RequestHouseInterstitial(admobHouseInterstitialID);
         return adShown;
     }
@@ -458,22 +455,19 @@ public class ZalrefenSdk : MonoBehaviour {
     /// </summary>
     public bool ShowUnityAd()
     {
-        bool adShown = true;
         //use Admob Mediation instead
         Debug.Log("Please use admob mediation");
-        return adShown;
+        return true;
     }
     public bool isUnityRewardedAvailable()
     {
-        bool adAvailable = true;
-        return adAvailable;
+        return true;
     }
     public bool ShowUnityRewardedAd()
     {
-        bool adShown = true;
         //use Admob Mediation instead
         Debug.Log("Please use admob mediation");
-        return adShown;
+        return true;
     }
 
 

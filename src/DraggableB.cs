@@ -14,10 +14,10 @@ public class DraggableB : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
     public GameObject[] dropSprite;
     private Vector3[] spritePos;
     public GameObject[] fbx_3DModel;
-    private Material[] orignalMat;
+    private Material[] originalMat;
     public Material yellowMaterial;
     private Vector3 lastpos;
-    private bool event_true, dragend;
+    private bool dragging, dragend;
     public bool takingPos;
     public int spriteNum;
     public float speed = 5f;
@@ -40,13 +40,13 @@ public class DraggableB : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
     {
         totalParts = fbx_3DModel.Length;
         spritePos = new Vector3[totalParts];
-        orignalMat = new Material[totalParts];
+        originalMat = new Material[totalParts];
         Invoke("FindObjs", 0.1f);
         for (int i = 0; i < totalParts; i++)
         {
             // The original material is kept while the yellow one stands in until the part is
             // placed. Tags S1..Sn pair each sprite with its drop zone.
-            orignalMat[i] = fbx_3DModel[i].GetComponent<MeshRenderer>().material;
+            originalMat[i] = fbx_3DModel[i].GetComponent<MeshRenderer>().material;
             fbx_3DModel[i].GetComponent<MeshRenderer>().material = yellowMaterial;
             draggableSprite[i].tag = "S" + (i + 1);
             dropSprite[i].tag = "S" + (i + 1);
@@ -83,7 +83,7 @@ public class DraggableB : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 
         if (activeUpdate)
         {
-            if (event_true)
+            if (dragging)
             {
                 // After a placement, spriteNum is totalParts + 1, which this check rules out until
                 // the next drag.
@@ -110,7 +110,7 @@ public class DraggableB : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 
 
             dragend = false;
-            event_true = true;
+            dragging = true;
             lastpos = eventData.position;
             for (int i = 0; i < totalParts; i++)
             {
@@ -157,7 +157,7 @@ public class DraggableB : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 
             lastpos = eventData.position;
             dragend = true;
-            event_true = false;
+            dragging = false;
             dropSprite[spriteNum].SetActive(false);
 
             // With takingPos set, the model is hidden and the sprite is not sent back.
@@ -222,7 +222,7 @@ public class DraggableB : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
     public void EnableOriginal(int n)
     {
 
-        fbx_3DModel[n].GetComponent<MeshRenderer>().material = orignalMat[n];
+        fbx_3DModel[n].GetComponent<MeshRenderer>().material = originalMat[n];
         fbx_3DModel[n].gameObject.tag = "Untagged";
         dropSprite[spriteNum].SetActive(false);
         // spriteNum is moved past the valid range so Update and OnDrop ignore it until the next

@@ -4,7 +4,7 @@ using SWS;
 
 public class Level2AiPerson : MonoBehaviour
 {
-    splineMove sline;
+    splineMove spline;
     Animator anim;
 
     public GameObject Weldparticles;
@@ -13,28 +13,28 @@ public class Level2AiPerson : MonoBehaviour
     void Start()
     {
         anim = GetComponent<Animator>();
-        sline = GetComponent<splineMove>();
+        spline = GetComponent<splineMove>();
     }
 
     /// <summary>
-    /// Needs Start to have run first, because sline and anim are fetched there.
+    /// Needs Start to have run first, because spline and anim are fetched there.
     /// </summary>
     public void StartMoving()
     {
-        sline.StartMove();
+        spline.StartMove();
 		anim.SetTrigger("Move");
     }
 
     public void Resumeit()
     {
         anim.SetTrigger("Move");
-        sline.Resume();
+        spline.Resume();
     }
 
     public void ShowAnimation()
     {
         anim.SetTrigger("Stop");
-        sline.Pause(0);
+        spline.Pause(0);
         Weldparticles.SetActive(true);
         // Invoked by name, so renaming TurnOffParticles silently stops the 4-second shut-off.
         Invoke("TurnOffParticles", 4);

@@ -92,7 +92,7 @@ public class MissionAI : MonoBehaviour
     public GameObject[] Exercisee;
     public GameObject WeightLiftControls;
 
-    Animation currnetAnim;
+    Animation currentAnim;
     AnimationClip currentClip;
     bool TimerStatus;
 
@@ -462,7 +462,7 @@ public class MissionAI : MonoBehaviour
                                 // The exercise buttons later play this clip through PlayAnimation;
                                 // it must be set before ExerciseControls are shown or
                                 // PlayAnimation has no animation to use.
-                                currnetAnim = FatLady2;
+                                currentAnim = FatLady2;
                                 currentClip = FatLady2.GetClip("run");
                                 ConversationPanel.SetActive(false);
 
@@ -563,7 +563,7 @@ public class MissionAI : MonoBehaviour
         }
         else
         {
-            StartCoroutine(DelayedFuntion(a, wait));
+            StartCoroutine(DelayedFunction(a, wait));
         }
     }
 
@@ -575,7 +575,7 @@ public class MissionAI : MonoBehaviour
         StageInprogress = v;
         MissionDone();
     }
-    IEnumerator DelayedFuntion(UnityAction a, float wait)
+    IEnumerator DelayedFunction(UnityAction a, float wait)
     {
         yield return new WaitForSeconds(wait);
         a();
@@ -660,14 +660,14 @@ public class MissionAI : MonoBehaviour
 
     public void PlayAnimation()
     {
-        currnetAnim.clip = currentClip;
-        currnetAnim.Play("run");
+        currentAnim.clip = currentClip;
+        currentAnim.Play("run");
         TimerStatus = true;
     }
 
     public void StopAnimation()
     {
-        currnetAnim.Stop();
+        currentAnim.Stop();
         TimerStatus = false;
     }
 

@@ -18,14 +18,14 @@ public class PaintAtRaycast : MonoBehaviour
     /// </summary>
     Ray GenerateMouseRay()
     {
-        Vector3 mousePosFar = new Vector3(Input.mousePosition.x, Input.mousePosition.y, Camera.main.nearClipPlane);
-        Vector3 mousPosNear = new Vector3(Input.mousePosition.x, Input.mousePosition.y, Camera.main.farClipPlane);
+        Vector3 mousePosNear = new Vector3(Input.mousePosition.x, Input.mousePosition.y, Camera.main.nearClipPlane);
+        Vector3 mousePosFar = new Vector3(Input.mousePosition.x, Input.mousePosition.y, Camera.main.farClipPlane);
 
 
-        Vector3 mousePosF = Camera.main.ScreenToWorldPoint(mousePosFar);
-        Vector3 mousePosN = Camera.main.ScreenToWorldPoint(mousPosNear);
+        Vector3 worldNear = Camera.main.ScreenToWorldPoint(mousePosNear);
+        Vector3 worldFar = Camera.main.ScreenToWorldPoint(mousePosFar);
 
-        return new Ray(mousePosF, mousePosN - mousePosF);
+        return new Ray(worldNear, worldFar - worldNear);
     }
 
     void PaintBox(Texture2D tex, Vector2 baseCoords)

@@ -19,7 +19,7 @@ public class PaintingBrush : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
     public GameObject camTrackPad;
     public GameObject pointerHand;
     Vector3 originalPos;
-    Transform temp, childr;
+    Transform temp, child;
     void Awake()
     {
         // Set in Awake so total exists before Start calls FillBar.
@@ -29,7 +29,7 @@ public class PaintingBrush : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
 	
     void Start()
     {
-        childr = transform.GetChild(0);
+        child = transform.GetChild(0);
         originalPos = transform.position;
         camTrackPad.SetActive(false);
         // This call counts as one step, so with 50 children the bar starts at 2%.
@@ -57,9 +57,9 @@ public class PaintingBrush : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
     void FixedUpdate()
     {
 		
-        Debug.DrawRay(childr.position, Vector3.forward * 100, Color.green);
+        Debug.DrawRay(child.position, Vector3.forward * 100, Color.green);
         RaycastHit hitInfo;
-        Physics.Raycast(childr.position, Vector3.forward * 100, out hitInfo);
+        Physics.Raycast(child.position, Vector3.forward * 100, out hitInfo);
         // Untagging here and disabling the collider in ChangeMaterial make each floor tile count
         // once.
         if (hitInfo.transform != null && hitInfo.transform.tag == "Floor")

@@ -71,10 +71,10 @@ public class painter : MonoBehaviour
         float value = 0;
 
         Debug.Log("Total Value : " + wallValue);
-        Color[] iopData = tex.GetPixels();
-        for (int i = 0; i < iopData.Length; i++)
+        Color[] pixels = tex.GetPixels();
+        for (int i = 0; i < pixels.Length; i++)
         {
-            value = value + iopData[i].b;
+            value = value + pixels[i].b;
         }
         Debug.Log("Total P : = : " + ((maxValue - value) / pValue));
         float p = (maxValue - value) / pValue;
